@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class CameraScript : MonoBehaviour
 {
-    float initialPlayerX;
+    float lastPlayerX;
     [SerializeField] private GameObject Player;
     // Start is called before the first frame update
     void Start()
     {
-        initialPlayerX = Player.transform.position.x;
+        lastPlayerX = Player.transform.position.x;
     }
 
     // Update is called once per frame
@@ -15,11 +15,11 @@ public class CameraScript : MonoBehaviour
     {
         // Shifts the camera by the player's x change since the last frame, so the camera keeps its
         // starting horizontal offset.
-        if(Player.transform.position.x != initialPlayerX)
+        if(Player.transform.position.x != lastPlayerX)
         {
-            float deviationX = Player.transform.position.x - initialPlayerX;
+            float deviationX = Player.transform.position.x - lastPlayerX;
             transform.position += new Vector3(deviationX, 0, 0);
-            initialPlayerX = Player.transform.position.x;
+            lastPlayerX = Player.transform.position.x;
         }
     }
 }
