@@ -10,7 +10,7 @@ public class PathFollower : MonoBehaviour
     [SerializeField] private GameObject Circle;
     [SerializeField] private GameObject StartPosition;
 
-    float timer;
+    float progress;
     [SerializeField] private GameObject Node;
     [SerializeField] private GameObject Path;
 
@@ -24,7 +24,7 @@ public class PathFollower : MonoBehaviour
 
     void CheckNode()
     {
-        timer = 0;
+        progress = 0;
         // The current player position becomes the start of the next segment.
         StartPosition.transform.position = Player.transform.position;
         currentPositionHolder = PathNode[currentNode].transform.position;
@@ -35,17 +35,17 @@ public class PathFollower : MonoBehaviour
     {
         // Fraction of the way from the segment start to the target node in x; InverseLerp clamps
         // it to 0..1.
-        timer = Mathf.InverseLerp(StartPosition.transform.position.x, PathNode[currentNode].transform.position.x, Player.transform.position.x);
+        progress = Mathf.InverseLerp(StartPosition.transform.position.x, PathNode[currentNode].transform.position.x, Player.transform.position.x);
 
         if (Player.transform.position != currentPositionHolder)
         {
-            // Only y is driven here; x must change elsewhere for timer to advance.
+            // Only y is driven here; x must change elsewhere for progress to advance.
             Player.transform.position = new Vector3(Player.transform.position.x
-                , Mathf.Lerp(StartPosition.transform.position.y, currentPositionHolder.y, timer)
+                , Mathf.Lerp(StartPosition.transform.position.y, currentPositionHolder.y, progress)
                 , Player.transform.position.z);
 
             // Scale is 0.65/0.3 ≈ 2.17 at the segment start and 0.65/1.3 = 0.5 at the node.
-            Circle.transform.localScale = new Vector3(0.65f / (timer + 0.3f), 0.65f / (timer + 0.3f), 0.65f / (timer + 0.3f));
+            Circle.transform.localScale = new Vector3(0.65f / (progress + 0.3f), 0.65f / (progress + 0.3f), 0.65f / (progress + 0.3f));
         }
 
 
